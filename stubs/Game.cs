@@ -6,8 +6,7 @@ public class CardInfo : MonoBehaviour
     public enum Rarity
     {
         Common,
-        Uncommon,
-        Rare
+        Uncommon
     }
 
     public string cardName;
