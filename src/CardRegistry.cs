@@ -40,9 +40,9 @@ public static class CardRegistry
         return null;
     }
 
-    public static CardInfo GetCard (Type T)
+    public static CardInfo GetCard (Type cardType)
     {
-        if (storedCardInfo.TryGetValue(T, out CardInfo c))
+        if (storedCardInfo.TryGetValue(cardType, out CardInfo c))
         {
             return c;
         }
