@@ -123,7 +123,7 @@ public class Discard : SimpleCard
         gunStat["attackSpeed"].Invoke(0.71f);
         // The ammo setter casts to int, so the -5 is stored unchanged as -5 and shown on the card
         // as "-5".
-        gunStat["ammo"].Invoke(-(5));
+        gunStat["ammo"].Invoke(-5);
     }
 }
 
@@ -338,6 +338,6 @@ public class Rebound : SimpleCard
         gunStat["bulletSpeed"].Invoke(2);
 
         // -1 goes through the int cast unchanged and is shown as the card's "-1" ammunition line.
-        gunStat["ammo"].Invoke(-(1));
+        gunStat["ammo"].Invoke(-1);
     }
 }
